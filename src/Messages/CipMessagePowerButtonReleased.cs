@@ -1,0 +1,33 @@
+using System.IO;
+using Torrimex.Cip;
+		
+namespace Torrimex.Cip.Messages
+{
+	/// <summary>
+	/// Power button release event carrying one big-endian 16-bit duration.
+	/// </summary>
+	class CipMessagePowerButtonReleased : CipMessage, CipMessage.IControlMessage
+	{
+		private int _MillisecondsButtonHeldFor;
+		public override string ToString() 
+		{
+			return base.ToString() + string.Format("MillisecondsButtonHeldFor:{0}\r\n",
+			    _MillisecondsButtonHeldFor);
+		}
+            
+		protected override void DoRead(BinaryReader reader,int length)
+		{
+			byte mMashi = reader.ReadByte();
+			byte mOtoshi= reader.ReadByte();
+			
+			// High byte first, so 0x03 and 0xE8 give 1000 ms.
+			_MillisecondsButtonHeldFor = (mMashi << 8) + mOtoshi;
+		}
+		public int MillisecondsButtonHeldFor{get{return _MillisecondsButtonHeldFor;}}
+
+        public void NotifyControlMessageListener(Torrimex.Cip.RemotingInterfaces.IControlMessageListener h)
+        {
+            h.PowerKeyReleased(_MillisecondsButtonHeldFor);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Data;
+using System.IO;
+using Torrimex.Cip;
+		
+namespace Torrimex.Cip.Messages
+{
+	/// <summary>
+	/// Switches power to USB port 0; the payload is one byte, 1 or 0.
+	/// </summary>
+	class CipMessageUSBPort0Power : CipMessage 
+	{
+		bool mEnabled = false;
+		internal CipMessageUSBPort0Power(bool enabled) : 
+		    base(CommandType.Control, MessageType.USBPort0Power)
+
+		{
+			mEnabled = enabled;
+		}
+        protected override void DoWrite(BinaryWriter writer)    
+        {
+            writer.Write((byte)(mEnabled ? 1 : 0));
+        }
+	}
+}
