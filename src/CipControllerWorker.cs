@@ -130,6 +130,7 @@ namespace Torrimex.Cip
 					// Baud rates are tried in the order configured. The first rate at which the
 					// board answers the firmware request is kept; on any failure the port is
 					// closed and the next rate is tried.
+					_M16FirmwareVersion = null;
 					foreach (string b in baudrates.Split('|'))
 					{
 						try
@@ -186,9 +187,14 @@ namespace Torrimex.Cip
 						break;
 					}
 
-					// No baud rate produced a firmware reply.
+					// No baud rate produced a firmware reply. The queues are disabled again, so a
+					// later Start opens the port anew.
 					if (_M16FirmwareVersion == null)
+					{
+						_ReceiveQueue.Enabled = false;
+						_SendQueue.Enabled = false;
 						throw new ApplicationException("Could not communicate with M16!");
+					}
 				}
 				else
 				{

@@ -9,7 +9,7 @@ namespace Torrimex.Cip
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
 	enum DeviceLabel : byte{M16=(byte)161,PC=(byte)162}
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
-    enum CommandType :        byte{Test=(byte)1, Navbus=(byte)2, Control = (byte)3}
+    enum CommandType :        byte{Test=(byte)1, Navbus=(byte)2, Control = (byte)3, Response, McsStatus, Raw, Binary}
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
     enum MessageType :        byte 
 	{
