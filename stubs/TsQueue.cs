@@ -33,15 +33,14 @@ namespace Torrimex.Toolkit.Collections
 
 		private Queue m_items;
 		private bool m_enabled = false;
-		private Thread m_thread;
 
 		public TsQueue(string name, int capacity)
 		{
 			m_items = new Queue(capacity);
-			m_thread = new Thread(new ThreadStart(Run));
-			m_thread.Name = name;
-			m_thread.IsBackground = true;
-			m_thread.Start();
+			Thread thread = new Thread(new ThreadStart(Run));
+			thread.Name = name;
+			thread.IsBackground = true;
+			thread.Start();
 		}
 
 		public bool Enabled
