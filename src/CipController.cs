@@ -249,8 +249,9 @@ namespace Torrimex.Cip
 		#region Controller Handling
 
 		/// <summary>
-		/// The running flag is set only after every step succeeds, so a failed start leaves the
-		/// controller stopped and a later Start retries the whole sequence.
+		/// The running flag is set only after every step succeeds, and a failed start disables the
+		/// queue and worker again, so it leaves the controller stopped and a later Start retries the
+		/// whole sequence.
 		/// </summary>
 		public void Start()
 		{
@@ -280,6 +281,8 @@ namespace Torrimex.Cip
 					catch (Exception)
 					{
 						TraceFilter.WriteLine(TraceLevel.Info, "Failed to start CipController");
+						m_CommandQueue.Enabled = false;
+						m_cipControllerWorker.Enabled = false;
 						throw;
 					}
 

@@ -114,19 +114,22 @@ namespace Torrimex.Cip
 				// Setting the current value again is a no-op, so an open port is never reopened.
 				if (_ReceiveQueue.Enabled == value)
 					return;
+
+				// The settings are checked before the queues are enabled, so a missing one leaves
+				// the worker disabled.
+				string portName = ConfigurationManager.AppSettings["CipController.ComPort"];
+				if (value && portName == null)
+					throw new ApplicationException("CipController.ComPort app setting not specified");
+
+				string baudrates = ConfigurationManager.AppSettings["CipController.BaudRates"];
+				if (value && baudrates == null)
+					throw new ApplicationException("CipController.BaudRates app setting not specified");
+
 				_ReceiveQueue.Enabled = value;
 				_SendQueue.Enabled = value;
 
 				if (value)
 				{
-					string portName = ConfigurationManager.AppSettings["CipController.ComPort"];
-					if (portName == null)
-						throw new ApplicationException("CipController.ComPort app setting not specified");
-
-					string baudrates = ConfigurationManager.AppSettings["CipController.BaudRates"];
-					if (baudrates == null)
-						throw new ApplicationException("CipController.BaudRates app setting not specified");
-
 					// Baud rates are tried in the order configured. The first rate at which the
 					// board answers the firmware request is kept; on any failure the port is
 					// closed and the next rate is tried.

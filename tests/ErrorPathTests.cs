@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using Stubs.M16;
 using Torrimex.Cip.RemotingInterfaces;
+using Torrimex.HID;
 using Xunit;
 
 namespace Torrimex.Cip.Tests
@@ -58,6 +60,43 @@ namespace Torrimex.Cip.Tests
 		}
 
 		[Fact]
+		public void AStartThatFailsAfterOpeningThePortLeavesTheWorkerStopped()
+		{
+			m_controller.Stop();
+			try
+			{
+				CipController controller = ControllerFixture.NewController(new FailingHidController());
+				Assert.Throws<SerializableException>(delegate { controller.Start(); });
+				Assert.False(CipControllerWorker.Instance.Enabled);
+			}
+			finally
+			{
+				m_controller.Start();
+			}
+		}
+
+		[Fact]
+		public void AStartWithoutAPortSettingReportsItAndLeavesTheWorkerStopped()
+		{
+			string configurationFile = Path.Combine(Path.GetTempPath(), "torrimex-cip-tests-no-port.config");
+			File.WriteAllText(configurationFile, "<configuration><appSettings><add key=\"CipController.BaudRates\" value=\"9600\" /><add key=\"CipController.TransactionRetries\" value=\"0\" /></appSettings></configuration>");
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+			setup.ConfigurationFile = configurationFile;
+			AppDomain domain = AppDomain.CreateDomain("NoPortSetting", null, setup);
+			try
+			{
+				ControllerInOwnDomain controller = (ControllerInOwnDomain)domain.CreateInstanceAndUnwrap(typeof(ControllerInOwnDomain).Assembly.FullName, typeof(ControllerInOwnDomain).FullName);
+				Assert.Equal("CipController.ComPort app setting not specified", controller.Start());
+				Assert.False(controller.WorkerEnabled);
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
+		}
+
+		[Fact]
 		public void ABacklightLevelOver100IsRefused()
 		{
 			try
@@ -76,6 +115,38 @@ namespace Torrimex.Cip.Tests
 		{
 			CipController controller = ControllerFixture.NewController(null);
 			Assert.Throws<SerializableException>(delegate { controller.GetTemperature(); });
+		}
+	}
+
+	/// <summary>A keypad whose every write fails.</summary>
+	public class FailingHidController : HidController
+	{
+		public override void PerformWrite(ReportBuffer report)
+		{
+			throw new IOException("Keypad write failed.");
+		}
+	}
+
+	/// <summary>A controller started in an application domain of its own, under that domain's settings.</summary>
+	public class ControllerInOwnDomain : MarshalByRefObject
+	{
+		/// <summary>Starts a new controller and returns the message of its failure, or null.</summary>
+		public string Start()
+		{
+			try
+			{
+				new CipController(null, null).Start();
+				return null;
+			}
+			catch (SerializableException exception)
+			{
+				return exception.Message;
+			}
+		}
+
+		public bool WorkerEnabled
+		{
+			get { return CipControllerWorker.Instance.Enabled; }
 		}
 	}
 }
