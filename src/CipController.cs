@@ -941,7 +941,7 @@ namespace Torrimex.Cip
 	internal class CipMessageExtractor
 	{
 		#region Private Interface
-		private MessageExtractedEventHandler ac;
+		private MessageExtractedEventHandler mMessageExtracted;
 
 		private BufferBuilder mBuf = new BufferBuilder();
 		private ExtractState mState = ExtractState.LookingForStart;
@@ -1014,10 +1014,10 @@ namespace Torrimex.Cip
 		internal event MessageExtractedEventHandler MessageExtracted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { ac += value; }
+			add { mMessageExtracted += value; }
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { ac -= value; }
+			remove { mMessageExtracted -= value; }
 		}
 
 		internal BufferBuilder Buf
@@ -1057,8 +1057,8 @@ namespace Torrimex.Cip
 				case ExtractState.LookingForEnd:
 					mState = ExtractState.LookingForStart;
 
-					if (ac != null)
-						ac(mBuf.Buf, mMsgStart, tagEnd - mMsgStart);
+					if (mMessageExtracted != null)
+						mMessageExtracted(mBuf.Buf, mMsgStart, tagEnd - mMsgStart);
 
 					break;
 				default:

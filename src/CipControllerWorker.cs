@@ -134,11 +134,11 @@ namespace Torrimex.Cip
 					// board answers the firmware request is kept; on any failure the port is
 					// closed and the next rate is tried.
 					_M16FirmwareVersion = null;
-					foreach (string b in baudrates.Split('|'))
+					foreach (string baudRate in baudrates.Split('|'))
 					{
 						try
 						{
-							mSerialPort = new SerialPort(portName, int.Parse(b), Parity.None, 8, StopBits.One);
+							mSerialPort = new SerialPort(portName, int.Parse(baudRate), Parity.None, 8, StopBits.One);
 							mSerialPort.Handshake = Handshake.None;
 							mSerialPort.WriteBufferSize = 1024 * 16;
 							mSerialPort.ReadBufferSize = 1024 * 16;
@@ -413,14 +413,14 @@ namespace Torrimex.Cip
 
 			if (CipController.TraceFilter.TraceSwitch.TraceInfo)
 			{
-				string des;
+				string format;
 				if (cipMessage.MessageType == MessageType.Acknowledge)
-					des = "CIP -> M16 (Acknowledgment)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
+					format = "CIP -> M16 (Acknowledgment)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
 				else if (cipMessage.CipMessageResponseType == CipMessageResponseType.SendAndForget)
-					des = "CIP -> M16 (Send and forget)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
+					format = "CIP -> M16 (Send and forget)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
 				else
-					des = "CIP -> M16 (Transaction start)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
-				string str = string.Format(des, cipMessage, buf.Length, Torrimex.LoggingUtils.HexDumper.GetHex(buf));
+					format = "CIP -> M16 (Transaction start)\r\n\r\n{0}\r\nLength: {1} Data:\r\n{2}";
+				string str = string.Format(format, cipMessage, buf.Length, Torrimex.LoggingUtils.HexDumper.GetHex(buf));
 				CipController.TraceFilter.WriteLine(str);
 			}
 

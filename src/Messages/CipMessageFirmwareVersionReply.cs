@@ -24,10 +24,10 @@ namespace Torrimex.Cip.Messages
 			_DeviceType = (DeviceType)reader.ReadByte();
 
 			// The version byte is split into decimal digits: 123 gives "1.23" and 5 gives "0.05".
-			int x = firmwareVersion / 100;
-			int y = (firmwareVersion % 100) / 10;
-			int z = firmwareVersion % 10;
-			_FirmwareVersion = string.Format("{0}.{1}{2}", x, y, z);
+			int hundreds = firmwareVersion / 100;
+			int tens = (firmwareVersion % 100) / 10;
+			int units = firmwareVersion % 10;
+			_FirmwareVersion = string.Format("{0}.{1}{2}", hundreds, tens, units);
 		}
 		
 		public string FirmwareVersion

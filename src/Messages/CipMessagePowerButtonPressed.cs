@@ -18,15 +18,15 @@ namespace Torrimex.Cip.Messages
             
 		protected override void DoRead(BinaryReader reader,int length)
 		{
-			byte iMashi = reader.ReadByte();
-			byte iOtoshi= reader.ReadByte();
-			byte mMashi = reader.ReadByte();
-			byte mOtoshi= reader.ReadByte();
+			byte untilShutdownHigh = reader.ReadByte();
+			byte untilShutdownLow= reader.ReadByte();
+			byte heldForHigh = reader.ReadByte();
+			byte heldForLow= reader.ReadByte();
 			
 			// High byte first: 0x01 and 0xF4 give 500 ms, so the most either value can hold is
 			// 65535.
-			_MillisecondsUntilShutdown = (iMashi << 8) + iOtoshi;
-			_MillisecondsButtonHeldFor = (mMashi << 8) + mOtoshi;
+			_MillisecondsUntilShutdown = (untilShutdownHigh << 8) + untilShutdownLow;
+			_MillisecondsButtonHeldFor = (heldForHigh << 8) + heldForLow;
 		}
 		
 		public int MillisecondsUntilShutdown{get{return _MillisecondsUntilShutdown;}}

@@ -17,11 +17,11 @@ namespace Torrimex.Cip.Messages
             
 		protected override void DoRead(BinaryReader reader,int length)
 		{
-			byte mMashi = reader.ReadByte();
-			byte mOtoshi= reader.ReadByte();
+			byte heldForHigh = reader.ReadByte();
+			byte heldForLow= reader.ReadByte();
 			
 			// High byte first, so 0x03 and 0xE8 give 1000 ms.
-			_MillisecondsButtonHeldFor = (mMashi << 8) + mOtoshi;
+			_MillisecondsButtonHeldFor = (heldForHigh << 8) + heldForLow;
 		}
 		public int MillisecondsButtonHeldFor{get{return _MillisecondsButtonHeldFor;}}
 
