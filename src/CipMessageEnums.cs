@@ -7,26 +7,26 @@ namespace Torrimex.Cip
     public enum CipMessageResponseType {IsResponse, SendAndForget, RequiresAcknowlegement, RequiresResponse}
 
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
-	enum DeviceLabel : byte{M16=(byte)161,PC=(byte)162}
+	enum DeviceLabel : byte{M16=161,PC=162}
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
-    enum CommandType :        byte{Test=(byte)1, Navbus=(byte)2, Control = (byte)3, Response, McsStatus, Raw, Binary}
+    enum CommandType :        byte{Test=1, Navbus=2, Control = 3, Response, McsStatus, Raw, Binary}
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")]
     enum MessageType :        byte 
 	{
-		Acknowledge=(byte)1,
+		Acknowledge=1,
 		/// <summary>
 		/// Members without a value follow the one before them: Calibrate is 5, Temperature 11,
 		/// SetBrightness 12.
 		/// </summary>
-		Brightness=(byte)4, Calibrate ,GetTemperature= (byte)10,  Temperature ,SetBrightness,GetBrightness=(byte)14,
-		ActivateExternalAlarm=(byte)20, ResetExternalAlarm, ExternalAlarmStatus, GetVoltage, Voltage,
-			NeedsCalibration = (byte)26, 
-			SetGpsPower=(byte)29, 
+		Brightness=4, Calibrate ,GetTemperature= 10,  Temperature ,SetBrightness,GetBrightness=14,
+		ActivateExternalAlarm=20, ResetExternalAlarm, ExternalAlarmStatus, GetVoltage, Voltage,
+			NeedsCalibration = 26, 
+			SetGpsPower=29, 
 			/// <summary>
 			/// Numbering continues from 30: VoltageLow is 31, PowerButtonReleased 42, and after
 			/// AllowShutdown at 43 the USB port power codes are 44 and 45.
 			/// </summary>
-			GetExternalAlarmStatus=(byte)30, 
+			GetExternalAlarmStatus=30, 
 		VoltageLow, 
 		BacklightShutdown, 
 		FirmwareVersionRequest, 
@@ -37,14 +37,14 @@ namespace Torrimex.Cip
 		TouchScreenStatusReply, 
 		PowerButtonPressed, 
 		PowerButtonReleased, 
-		AllowShutdown=(byte)43, 
+		AllowShutdown=43, 
 		USBPort0Power, 
 		USBPort1Power,		      
-		NavbusDataIn = (byte)80 ,NavbusSetDataFrequency, NavbusDataOut=(byte)83 ,NavbusInfoData ,NavbusSetInfoData ,NavbusOnOff
+		NavbusDataIn = 80 ,NavbusSetDataFrequency, NavbusDataOut=83 ,NavbusInfoData ,NavbusSetInfoData ,NavbusOnOff
 	}
 	/// <summary>
 	/// Device type codes as sent in the firmware reply: Hammerhead 1, Mako 2, Tiger 3.
 	/// </summary>
 	[System.Reflection.ObfuscationAttribute(Feature="renaming")] 
-	enum DeviceType : byte{Hammerhead=(byte)1, Mako, Tiger}	
+	enum DeviceType : byte{Hammerhead=1, Mako, Tiger}	
 }

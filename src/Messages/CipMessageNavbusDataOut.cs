@@ -21,8 +21,8 @@ namespace Torrimex.Cip.Messages
 		{
 			// Assumes the frame holds at least 8 bytes; bytes 6 and 7 form a big-endian 16-bit
 			// time stamp, e.g. 0x01,0x02 gives 258.
-			int timeStamp = (int)(((mData[6]<<8) | mData[7]));
-			byte retries = (byte)mData[5];
+			int timeStamp = (mData[6]<<8) | mData[7];
+			byte retries = mData[5];
 
 			if( Enum.IsDefined(typeof(MessageType),mData[4]))
 			{

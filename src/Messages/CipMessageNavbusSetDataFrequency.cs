@@ -25,8 +25,8 @@ namespace Torrimex.Cip.Messages
 
 		protected override void DoWrite(BinaryWriter writer)
 		{
-			// Payload is two bytes: message type then frequency, each cast to a byte.
-			writer.Write((byte)this.mNavbusMessageType);
+			// Payload is two bytes: message type then frequency, the frequency cast to a byte.
+			writer.Write(this.mNavbusMessageType);
 			writer.Write((byte)this.mFrequency);
 		}
 
