@@ -226,8 +226,7 @@ namespace Torrimex.Cip
 		{
 			try
 			{
-				ICommand icommand = new CipTransactionCommand(cipMessage);
-				return m_CommandQueue.AcceptAndWaitForResult(icommand) as CipMessage;
+				return m_CommandQueue.AcceptAndWaitForResult(new CipTransactionCommand(cipMessage)) as CipMessage;
 			}
 			catch (Exception exception)
 			{
@@ -591,7 +590,7 @@ namespace Torrimex.Cip
 		}
 
 		/// <summary>
-		/// A failed transaction rethrows, so msgStatusReply is set whenever line 560 runs.
+		/// A failed transaction rethrows, so msgStatusReply is set whenever the return runs.
 		/// </summary>
 		public bool GetTouchScreenEnabled()
 		{

@@ -305,7 +305,7 @@ namespace Torrimex.Cip
 				{
 					// The counter wraps from 65535 to 0, so timestamps repeat after 65536
 					// messages.
-					if (_LastTimeStamp == 65535)
+					if (_LastTimeStamp == ushort.MaxValue)
 						_LastTimeStamp = 0;
 					else
 						_LastTimeStamp++;

@@ -23,7 +23,7 @@ namespace Torrimex.Cip
 			NeedsCalibration = 26, 
 			SetGpsPower=29, 
 			/// <summary>
-			/// Numbering continues from 30: VoltageLow is 31, PowerButtonReleased 42, and after
+			/// Numbering continues from 30: VoltageLow is 31, PowerButtonReleased 40, and after
 			/// AllowShutdown at 43 the USB port power codes are 44 and 45.
 			/// </summary>
 			GetExternalAlarmStatus=30, 

@@ -13,9 +13,8 @@ namespace Torrimex.Cip.Messages
 		    {return base.ToString() + string.Format("Enabled:{0}\r\n",_Enabled);}
 	    protected override void DoRead(BinaryReader reader,int length)
 		{
-			byte enabled = reader.ReadByte();
 			// Only the value 1 counts as enabled.
-			_Enabled = (enabled == 1);
+			_Enabled = (reader.ReadByte() == 1);
 		}
 		
 		public bool Enabled{get{return _Enabled;}}
