@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Torrimex.Cip.Tests
 {
-	/// <summary>The failures the board jobs rest on, each reaching the caller as a SerializableException.</summary>
+	/// <summary>The failures the board calls rest on, each reaching the caller as a SerializableException.</summary>
 	[Collection("Controller")]
 	public class ErrorPathTests
 	{

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Torrimex.Cip.Tests
 {
-	/// <summary>The keypad jobs: what the HID controller is handed and what the settings file holds.</summary>
+	/// <summary>The keypad calls: what the HID controller is handed and what the settings file holds.</summary>
 	[Collection("Controller")]
 	public class KeypadTests
 	{

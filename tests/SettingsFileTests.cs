@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torrimex.Cip.Tests
 {
-	/// <summary>Job 1: CipConfiguration.xml beside the assembly, or defaults written in its place.</summary>
+	/// <summary>CipConfiguration.xml beside the assembly, or defaults written in its place.</summary>
 	[Collection("Controller")]
 	public class SettingsFileTests
 	{

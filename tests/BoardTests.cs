@@ -5,16 +5,16 @@ using Xunit;
 
 namespace Torrimex.Cip.Tests
 {
-	/// <summary>The jobs that reach the M16 board, through the started controller.</summary>
+	/// <summary>The calls that reach the M16 board, through the started controller.</summary>
 	[Collection("Controller")]
-	public class BoardJobTests
+	public class BoardTests
 	{
 		private const int Wait = 3000;
 		private ControllerFixture m_fixture;
 		private CipController m_controller;
 		private M16Board m_board;
 
-		public BoardJobTests(ControllerFixture fixture)
+		public BoardTests(ControllerFixture fixture)
 		{
 			m_fixture = fixture;
 			m_controller = fixture.Controller;
